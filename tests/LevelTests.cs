@@ -21,10 +21,11 @@ public class LevelTests : GameTest
 	[Fact]
 	public void FindingEveryHiddenObjectWinsAndTicksThePool()
 	{
+		GameObject first = Get("0");
 		Do("Pool1 HiddenObjectClicked 0");
 		Assert.Equal("1", Text("score"));
 		Assert.Equal(Color.gray, Get("listItem0").GetComponent<UISprite>().color);
-		Assert.Equal("SelectionScene", Get("0").transform.parent.parent.name);
+		Assert.False(first.activeSelf);
 		for (int i = 1; i < 9; i++) Do("Pool1 HiddenObjectClicked " + i);
 		Assert.Equal("MainMenu > SelectionScene > Pool1", Stack());
 		Do("Pool1 HiddenObjectClicked 9");
@@ -123,8 +124,7 @@ public class LevelTests : GameTest
 		Do("Pool1 HiddenObjectClicked 0", "wait 2", "settings OnReplayButtonClicked");
 		Assert.Equal("MainMenu > SelectionScene > Pool1", Stack());
 		Assert.Equal("02:59", Text("timer"));
-		Assert.Equal("0", Get("0").name);
-		Assert.Equal("Pool1", Get("0").transform.parent.parent.parent.name);
+		Assert.Equal("hiddenobjects", Get("0").tag);
 		Do("settings OnHomeButtonClicked");
 		Assert.Equal("MainMenu", Stack());
 	}
