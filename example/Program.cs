@@ -64,8 +64,9 @@ public static class Program
 
 	static object Argument(string word)
 	{
+		GameObject named = Find(word);
 		bool flag;
-		if (Find(word) != null) return Find(word);
+		if (named != null) return named;
 		if (bool.TryParse(word, out flag)) return flag;
 		return float.Parse(word, CultureInfo.InvariantCulture);
 	}

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-[RequireComponent(typeof(AudioSource))]
 public class SoundManager : Singleton<SoundManager>
 {
 	public AudioClip buttonClickSound;
