@@ -89,8 +89,8 @@ public static class Program
 	static void Print()
 	{
 		IEnumerable<string> stack = GameNavigationController.Instance.navigationStack.Reverse().Select(panel => panel.state.ToString());
-		IEnumerable<string> labels = Hierarchy(TopPanel().gameObject).Where(g => g.activeInHierarchy && g.GetComponent<UILabel>() != null)
-			.Select(g => g.name + " " + g.GetComponent<UILabel>().text);
+		IEnumerable<string> labels = Hierarchy(TopPanel().gameObject).Where(g => g.activeInHierarchy).Select(g => g.GetComponent<UILabel>())
+			.Where(label => label != null).Select(label => label.name + " " + label.text);
 		Console.WriteLine("[" + string.Join(" > ", stack) + "] " + string.Join(", ", labels));
 	}
 }

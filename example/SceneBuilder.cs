@@ -30,12 +30,13 @@ public static class SceneBuilder
 		mainMenu.soundOff = Child(mainMenu.gameObject, "soundOff");
 
 		SelectionScreenPanel selection = Panel<SelectionScreenPanel>(prefabs, State.SelectionScene, panels);
-		Child<UICenterOnChild>(selection.gameObject, "grid").enabled = false;
+		GameObject grid = Child(selection.gameObject, "grid");
+		grid.AddComponent<UICenterOnChild>().enabled = false;
 		selection.poolInGrids = new GameObject[4];
 		for (int i = 0; i < 4; i++)
 		{
 			// Child 0 of each pool button is its lock icon.
-			UITexture button = Child<UITexture>(selection.transform.GetChild(0).gameObject, i.ToString());
+			UITexture button = Child<UITexture>(grid, i.ToString());
 			button.mainTexture = new Texture { name = "pool " + i, width = 580, height = 300 };
 			Child(button.gameObject, "lock");
 			selection.poolInGrids[i] = button.gameObject;
