@@ -5,8 +5,8 @@ public class MainMenuPanel : BasePanel
     public GameObject soundOn;
     public GameObject soundOff;
     /// <summary>
-    /// The toggle flips on this flag, not on the current volume. It starts true whatever volume
-    /// Start finds.
+    /// The toggle flips on this flag, not on the current volume. Start sets it false when it finds
+    /// the sound muted.
     /// </summary>
     bool isPressed = true;
     void Start ()
@@ -23,6 +23,7 @@ public class MainMenuPanel : BasePanel
         {
             soundOn.SetActive(false);
             soundOff.SetActive(true);
+            isPressed = false;
         }
         
 	}

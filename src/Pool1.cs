@@ -70,6 +70,7 @@ public class Pool1 : BasePanel
 			if(GameManager.Instance.score>itemToFind)
 			{
                 GameManager.Instance.isPool1Done = true;
+                CancelInvoke("CountDown");
 				GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.CongratulationPanel);
 				GameManager.Instance.score = 0;
                 // Final objects replace the gameplay objects half a second after the
@@ -84,7 +85,7 @@ public class Pool1 : BasePanel
         else if (hiddenObject.tag == "trashobjects")
         {
             SoundManager.Instance.PlayWrongTapSound();
-            timerSeconds -= 5;
+            timerSeconds = System.Math.Max(timerSeconds - 5, 0);
             GameObject effect = NGUITools.AddChild(this.gameObject, timeDecrementEffect);
             effect.SetActive(true);
             timerLabel.GetComponent<TweenScale>().ResetToBeginning();
@@ -123,7 +124,7 @@ public class Pool1 : BasePanel
     {
 
         SoundManager.Instance.PlayWrongTapSound();
-        timerSeconds -= 5;
+        timerSeconds = System.Math.Max(timerSeconds - 5, 0);
         GameObject effect = NGUITools.AddChild(this.gameObject, timeDecrementEffect);
         effect.SetActive(true);
         timerLabel.GetComponent<TweenScale>().ResetToBeginning();

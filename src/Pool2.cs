@@ -88,6 +88,7 @@ public class Pool2 : BasePanel {
             if (Singleton<GameManager>.Instance.score > itemToFind)
             {
                 Singleton<GameManager>.Instance.isPool2Done = true;
+                CancelInvoke("CountDown");
                 GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.CongratulationPanel);
                 Singleton<GameManager>.Instance.score = 0;
 
@@ -109,9 +110,8 @@ public class Pool2 : BasePanel {
         else if (hiddenObject.tag == "trashobjects")
         {
             Singleton<SoundManager>.Instance.PlayWrongTapSound();
-            // A wrong tap costs the same 5 seconds as a wrong drag, and the timer can go below
-            // zero here.
-            timerSeconds -= 5.0;
+            // A wrong tap costs the same 5 seconds as a wrong drag, and the timer stops at zero.
+            timerSeconds = Math.Max(timerSeconds - 5.0, 0.0);
 
             GameObject clone = NGUITools.AddChild(this.gameObject, timeDecrementEffect);
             clone.SetActive(true);
@@ -148,7 +148,7 @@ public class Pool2 : BasePanel {
     {
         Singleton<SoundManager>.Instance.PlayWrongTapSound();
 
-        timerSeconds -= 5.0;
+        timerSeconds = Math.Max(timerSeconds - 5.0, 0.0);
 
         GameObject clone = NGUITools.AddChild(this.gameObject, timeDecrementEffect);
         clone.SetActive(true);

@@ -85,6 +85,7 @@ public class Pool3 : BasePanel {
             if (Singleton<GameManager>.Instance.score > itemToFind)
             {
                 Singleton<GameManager>.Instance.isPool3Done = true;
+                CancelInvoke("CountDown");
                 GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.CongratulationPanel);
                 Singleton<GameManager>.Instance.score = 0;
 
@@ -103,7 +104,7 @@ public class Pool3 : BasePanel {
         else if (hiddenObject.tag == "trashobjects")
         {
             Singleton<SoundManager>.Instance.PlayWrongTapSound();
-            timerSeconds -= 5.0;
+            timerSeconds = Math.Max(timerSeconds - 5.0, 0.0);
 
             GameObject clone = NGUITools.AddChild(this.gameObject, timeDecrementEffect);
             clone.SetActive(true);
@@ -115,7 +116,7 @@ public class Pool3 : BasePanel {
             timerLabel.text = string.Format("{0:D2}:{1:D2}", timeSpan.Minutes, timeSpan.Seconds);
 
 
-            // Wrong taps can push the timer below zero; under 1.0 ends the round and stops
+            // Wrong taps can bring the timer down to zero; under 1.0 ends the round and stops
             // CountDown from repeating the retry push.
             if (timerSeconds < 1.0)
             {
@@ -140,7 +141,7 @@ public class Pool3 : BasePanel {
     {
         Singleton<SoundManager>.Instance.PlayWrongTapSound();
 
-        timerSeconds -= 5.0;
+        timerSeconds = Math.Max(timerSeconds - 5.0, 0.0);
 
         GameObject clone = NGUITools.AddChild(this.gameObject, timeDecrementEffect);
         clone.SetActive(true);

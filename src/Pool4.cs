@@ -85,6 +85,7 @@ public class Pool4 : BasePanel {
             if (Singleton<GameManager>.Instance.score > itemToFind)
             {
                 Singleton<GameManager>.Instance.isPool4Done = true;
+                CancelInvoke("CountDown");
                 GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.CongratulationPanel);
                 Singleton<GameManager>.Instance.score = 0;
 
@@ -103,7 +104,7 @@ public class Pool4 : BasePanel {
         else if (hiddenObject.tag == "trashobjects")
         {
             Singleton<SoundManager>.Instance.PlayWrongTapSound();
-            timerSeconds -= 5.0;
+            timerSeconds = Math.Max(timerSeconds - 5.0, 0.0);
 
             GameObject clone = NGUITools.AddChild(this.gameObject, timeDecrementEffect);
             clone.SetActive(true);
@@ -140,7 +141,7 @@ public class Pool4 : BasePanel {
     {
         Singleton<SoundManager>.Instance.PlayWrongTapSound();
 
-        timerSeconds -= 5.0;
+        timerSeconds = Math.Max(timerSeconds - 5.0, 0.0);
 
         GameObject clone = NGUITools.AddChild(this.gameObject, timeDecrementEffect);
         clone.SetActive(true);

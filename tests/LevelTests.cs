@@ -38,6 +38,21 @@ public class LevelTests : GameTest
 		Assert.NotNull(Get("tick1"));
 	}
 
+	[Theory]
+	[InlineData(0)]
+	[InlineData(1)]
+	[InlineData(2)]
+	[InlineData(3)]
+	public void AWonLevelStaysWonWhenItsClockWouldHaveRunOut(int pool)
+	{
+		string level = "Pool" + (pool + 1);
+		GameManager.Instance.poolDictionary[pool.ToString()].isLocked = false;
+		Do("Pool1 OnHomeButtonClicked", "MainMenu OnPlayButtonClicked", "SelectionScene ONPoolButtonClicked " + pool);
+		for (int i = 0; i < 10; i++) Do(level + " HiddenObjectClicked " + i);
+		Do("CongratulationPanel OnCloseButtonClicked", "wait 180");
+		Assert.Equal("MainMenu > SelectionScene > " + level, Stack());
+	}
+
 	[Fact]
 	public void AWrongTapOrADragCostsFiveSeconds()
 	{
