@@ -55,8 +55,8 @@ public abstract class GameTest
 		Do("MainMenu OnPlayButtonClicked", "SelectionScene ONPoolButtonClicked 0");
 	}
 
-	protected static void FindAll()
+	protected static void FindAll(string level = "Pool1")
 	{
-		for (int i = 0; i < 10; i++) Do("Pool1 HiddenObjectClicked " + i);
+		for (int i = 0; i < 10; i++) Do(level + " HiddenObjectClicked " + i);
 	}
 }

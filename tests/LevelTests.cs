@@ -48,7 +48,7 @@ public class LevelTests : GameTest
 		string level = "Pool" + (pool + 1);
 		GameManager.Instance.poolDictionary[pool.ToString()].isLocked = false;
 		Do("Pool1 OnHomeButtonClicked", "MainMenu OnPlayButtonClicked", "SelectionScene ONPoolButtonClicked " + pool);
-		for (int i = 0; i < 10; i++) Do(level + " HiddenObjectClicked " + i);
+		FindAll(level);
 		Do("CongratulationPanel OnCloseButtonClicked", "wait 180");
 		Assert.Equal("MainMenu > SelectionScene > " + level, Stack());
 	}
