@@ -99,8 +99,8 @@ public class Pool2 : BasePanel {
             }
             
             // Each hidden object's name must be an integer index into scrollObject; any other name
-            // makes Int32.Parse throw before the object is hidden.
-            scrollObject[System.Int32.Parse(hiddenObject.name)].GetComponent<UISprite>().color = Color.grey;
+            // makes int.Parse throw before the object is hidden.
+            scrollObject[int.Parse(hiddenObject.name)].GetComponent<UISprite>().color = Color.grey;
 
            
             hiddenObject.SetActive(false);

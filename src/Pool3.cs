@@ -94,7 +94,7 @@ public class Pool3 : BasePanel {
             
             // The object's name must parse to an index in scrollObject, or this throws before the
             // object is hidden.
-            scrollObject[System.Int32.Parse(hiddenObject.name)].GetComponent<UISprite>().color = Color.grey;
+            scrollObject[int.Parse(hiddenObject.name)].GetComponent<UISprite>().color = Color.grey;
 
            
             hiddenObject.SetActive(false);
