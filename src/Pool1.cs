@@ -162,7 +162,7 @@ public class Pool1 : BasePanel
         if (hintNumbers > 0)
         {
             // Both hint visuals are hidden 3 seconds after any hint is used.
-            Invoke("HintTimerStart", 3);
+            Invoke("HintTimerStart", (float)hintTimer);
             // While more than one hint remains, the circle grows over the first active child. The
             // last hint shows hintImage instead.
             if (hintNumbers > 1)

@@ -190,7 +190,7 @@ public class Pool2 : BasePanel {
         if (hintNumbers > 0.0)
         {
             // Both hint visuals are hidden again 3 seconds later by HintTimerStart.
-            Invoke("HintTimerStart", 3);
+            Invoke("HintTimerStart", (float)hintTimer);
             if (hintNumbers > 1.0)
             {
                 for (int i = 0; i < hintObjectsParent.childCount; i++)

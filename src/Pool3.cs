@@ -179,7 +179,7 @@ public class Pool3 : BasePanel {
         Singleton<SoundManager>.Instance.PlayButtonClickSound();
         if (hintNumbers > 0.0)
         {
-            Invoke("HintTimerStart", 3);
+            Invoke("HintTimerStart", (float)hintTimer);
 
             // The last remaining hint shows hintImage rather than the circle.
             if (hintNumbers > 1.0)
