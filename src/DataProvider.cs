@@ -8,13 +8,13 @@ public static class DataProvider {
 	/// </summary>
 	public static Dictionary<string, BaseItem> GetPoolDictionary()
 	{
-		Dictionary<string, BaseItem> tempDict = new Dictionary<string, BaseItem> ();
+		Dictionary<string, BaseItem> poolDictionary = new Dictionary<string, BaseItem> ();
 
-		tempDict.Add ("0",new BaseItem("0","Pool",BaseItem.CurrencyType.Default,0.00F,false));
-		tempDict.Add ("1",new BaseItem("1","Pool",BaseItem.CurrencyType.Default, 0.00F,false));
-		tempDict.Add ("2",new BaseItem("2","Pool",BaseItem.CurrencyType.Default,0.00F,true));
-		tempDict.Add ("3",new BaseItem("3","Pool",BaseItem.CurrencyType.Default, 0.00F,true));
+		poolDictionary.Add ("0",new BaseItem("0","Pool",BaseItem.CurrencyType.Default,0.00F,false));
+		poolDictionary.Add ("1",new BaseItem("1","Pool",BaseItem.CurrencyType.Default, 0.00F,false));
+		poolDictionary.Add ("2",new BaseItem("2","Pool",BaseItem.CurrencyType.Default,0.00F,true));
+		poolDictionary.Add ("3",new BaseItem("3","Pool",BaseItem.CurrencyType.Default, 0.00F,true));
 
-		return tempDict;
+		return poolDictionary;
 	}
 }

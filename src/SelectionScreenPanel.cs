@@ -3,7 +3,7 @@ using UnityEngine;
 public class SelectionScreenPanel : BasePanel
 {
 
-    private BaseItem itemsToUnlock;
+    private BaseItem itemToUnlock;
 
     public GameObject[] levels;
 
@@ -64,7 +64,7 @@ public class SelectionScreenPanel : BasePanel
     {
         Singleton<SoundManager>.Instance.PlayButtonClickSound();
         // Button names must be keys of poolDictionary, or this lookup throws.
-        itemsToUnlock = Singleton<GameManager>.Instance.poolDictionary[poolObject.name];
+        itemToUnlock = Singleton<GameManager>.Instance.poolDictionary[poolObject.name];
 
         if (Singleton<GameManager>.Instance.poolDictionary[poolObject.name].isLocked == false)
         {
@@ -89,8 +89,8 @@ public class SelectionScreenPanel : BasePanel
         {
             // Locked pools hand their item, name and picture to the purchase popup before it is
             // pushed.
-            Singleton<InAppPurchases>.Instance.itemToUnlock = itemsToUnlock;
-            Singleton<InAppPurchases>.Instance.itemToUnlockText = itemsToUnlock.itemName;
+            Singleton<InAppPurchases>.Instance.itemToUnlock = itemToUnlock;
+            Singleton<InAppPurchases>.Instance.itemToUnlockText = itemToUnlock.itemName;
             Singleton<InAppPurchases>.Instance.itemToUnlockTexture = poolObject.gameObject.GetComponent<UITexture>().mainTexture;
             GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.WatchVideoPopup);
         }

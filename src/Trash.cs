@@ -27,8 +27,8 @@ public class Trash : MonoBehaviour {
 		if(other.gameObject.tag == "trashobjects")
 		{
 			Singleton<GameManager>.Instance.score++;
-			GameObject temp = NGUITools.AddChild(scoreIncrementEffectParentPool,scoreIncrementEffectPool);
-			temp.SetActive(true);
+			GameObject effect = NGUITools.AddChild(scoreIncrementEffectParentPool,scoreIncrementEffectPool);
+			effect.SetActive(true);
 			scoreLabel.GetComponent<TweenScale>().ResetToBeginning();
 			scoreLabel.GetComponent<TweenScale>().PlayForward();
 			scoreLabel.text = Singleton<GameManager>.Instance.score.ToString();
